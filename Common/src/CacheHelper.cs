@@ -1,10 +1,10 @@
 using System;
-using System.Web;
-using System.Web.Caching;
+using System.Collections.Generic;
+using System.Runtime.Caching;
 namespace Common
 {
     /// <summary>
-    /// 缓存帮助类 (HttpRuntime.Cache, 网站内外均可用)
+    /// 缓存帮助类 (MemoryCache, 网站内外均可用)
     /// </summary>
     public class CacheHelper
     {
@@ -13,7 +13,7 @@ namespace Common
         /// </summary>
         public static object Get(string key)
         {
-            return HttpRuntime.Cache.Get(key);
+            return MemoryCache.Default.Get(key);
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace Common
         /// </summary>
         public static void Insert(string key, object obj, int cacheTime)
         {
-            HttpRuntime.Cache.Insert(key, obj, null, DateTime.Now.AddMinutes(cacheTime), Cache.NoSlidingExpiration);
+            MemoryCache.Default.Set(key, obj, DateTimeOffset.Now.AddMinutes(cacheTime));
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace Common
         /// </summary>
         public T Get<T>(string key)
         {
-            return (T)HttpRuntime.Cache.Get(key);
+            return (T)MemoryCache.Default.Get(key);
         }
 
         /// <summary>
@@ -37,7 +37,9 @@ namespace Common
         /// </summary>
         public void Insert(string key, object obj, string filePath)
         {
-            HttpRuntime.Cache.Insert(key, obj, new CacheDependency(filePath));
+            CacheItemPolicy policy = new CacheItemPolicy();
+            policy.ChangeMonitors.Add(new HostFileChangeMonitor(new List<string> { filePath }));
+            MemoryCache.Default.Set(key, obj, policy);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Configuration;
 using System.IO;
-using System.Web.Hosting;
+using System.Web;
 namespace Common
 {
     public class Utils
@@ -12,9 +12,9 @@ namespace Common
         public static string GetXmlMapPath(string key)
         {
             string path = ConfigurationManager.AppSettings[key];
-            if (HostingEnvironment.IsHosted)
+            if (HttpContext.Current != null)
             {
-                return HostingEnvironment.MapPath(path);
+                return HttpContext.Current.Server.MapPath(path);
             }
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('~', '/'));
         }
