@@ -7,7 +7,7 @@ using System.Text;
 
 class TdsSession(TcpClient client, Engine engine)
 {
-    static readonly Encoding CodePage = Encoding.Latin1;   // collation below: code page 1252
+    static readonly Encoding CodePage = CodePagesEncodingProvider.Instance.GetEncoding(1252);   // the collation below
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     readonly NetworkStream stream = client.GetStream();
 
