@@ -8,7 +8,6 @@ using System.Text;
 class TdsSession(TcpClient client, Engine engine)
 {
     static readonly Encoding CodePage = CodePagesEncodingProvider.Instance.GetEncoding(1252);   // the collation below
-    static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     readonly NetworkStream stream = client.GetStream();
 
     public void Run()
@@ -24,10 +23,10 @@ class TdsSession(TcpClient client, Engine engine)
                     {
                         case 0x12: PreLogin(w); break;
                         case 0x10: Login(w, payload); break;
-                        case 0x01: Batch(w, Encoding.Unicode.GetString(payload, (int)BitConverter.ToUInt32(payload, 0), payload.Length - (int)BitConverter.ToUInt32(payload, 0))); break;
+                        case 0x01: Batch(w, payload); break;
                         case 0x03: Rpc(w, payload); break;
                         case 0x06: w.Done(0xFD, 0x0020, 0, 0); break;
-                        default: w.Error("Unsupported TDS message type " + type); w.Done(0xFD, 0x0002, 0, 0); break;
+                        default: w.Fail("Unsupported TDS message type " + type, 0xFD); break;
                     }
                     Send(w.ToArray());
                 }
@@ -92,7 +91,7 @@ class TdsSession(TcpClient client, Engine engine)
         w.EnvChange(1, database, "master");
         w.EnvChange(4, "4096", "4096");
         w.Bytes(0xE3, 8, 0, 7, 5);
-        w.Bytes(Collation);
+        w.Bytes(Tokens.Collation);
         w.Bytes(0);
         const string server = "SQL Server stand-in";
         w.Bytes(0xAD);
@@ -103,18 +102,17 @@ class TdsSession(TcpClient client, Engine engine)
         w.Done(0xFD, 0, 0, 0);
     }
 
-    void Batch(Tokens w, string sql)
+    void Batch(Tokens w, byte[] payload)
     {
+        int headers = (int)BitConverter.ToUInt32(payload, 0);
         try
         {
-            var results = engine.Run(sql, new());
+            var results = engine.Run(Encoding.Unicode.GetString(payload, headers, payload.Length - headers), new());
             for (int i = 0; i < results.Count; i++) w.Result(results[i], 0xFD, i < results.Count - 1);
         }
         catch (Exception e)
         {
-            w = w.Reset();
-            w.Error(e.Message);
-            w.Done(0xFD, 0x0002, 0, 0);
+            w.Fail(e.Message, 0xFD);
         }
     }
 
@@ -135,21 +133,13 @@ class TdsSession(TcpClient client, Engine engine)
         }
         try
         {
-            List<Result> results;
+            // sp_executesql's first two values are the statement and its declarations
+            bool statement = name == "sp_executesql";
+            var p = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            for (int i = statement ? 2 : 0; i < names.Count; i++) p[names[i]] = values[i];
             int status = 0;
             var outputValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            if (name == "sp_executesql")
-            {
-                var p = new Dictionary<string, object>();
-                for (int i = 2; i < names.Count; i++) p[names[i]] = values[i];
-                results = engine.Run((string)values[0], p);
-            }
-            else
-            {
-                var p = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                for (int i = 0; i < names.Count; i++) p[names[i]] = values[i];
-                results = Procedures.Call(engine, name, p, outputValues, out status);
-            }
+            var results = statement ? engine.Run((string)values[0], p) : Procedures.Call(engine, name, p, outputValues, out status);
             foreach (var result in results) w.Result(result, 0xFF, true);
             w.Bytes(0x79);
             w.I32(status);
@@ -165,9 +155,7 @@ class TdsSession(TcpClient client, Engine engine)
         }
         catch (Exception e)
         {
-            w = w.Reset();
-            w.Error(e.Message);
-            w.Done(0xFE, 0x0002, 0, 0);
+            w.Fail(e.Message, 0xFE);
         }
     }
 
@@ -238,9 +226,9 @@ enum Kind { Int1, Int2, Int4, Int8, Float, Bit, Date, Text, Binary }
 /// <summary>A reply's token stream.</summary>
 class Tokens
 {
+    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     MemoryStream m = new();
 
-    public Tokens Reset() { m = new(); return this; }
     public byte[] ToArray() => m.ToArray();
     public void Bytes(params byte[] b) => m.Write(b);
     public void U16(ushort v) => Bytes(BitConverter.GetBytes(v));
@@ -278,6 +266,14 @@ class Tokens
         I32(1);
     }
 
+    /// <summary>Replaces what was written with an error and the DONE that ends the reply.</summary>
+    public void Fail(string message, byte doneToken)
+    {
+        m = new();
+        Error(message);
+        Done(doneToken, 0x0002, 0, 0);
+    }
+
     /// <summary>A statement's rows (COLMETADATA, ROWs) or count, then its DONE token.</summary>
     public void Result(Result r, byte doneToken, bool more)
     {
@@ -294,7 +290,7 @@ class Tokens
                 {
                     Kind.Int1 => [0x26, 1], Kind.Int2 => [0x26, 2], Kind.Int4 => [0x26, 4], Kind.Int8 => [0x26, 8],
                     Kind.Float => [0x6D, 8], Kind.Bit => [0x68, 1], Kind.Date => [0x6F, 8],
-                    Kind.Text => [0xE7, 0x40, 0x1F, 0x09, 0x04, 0xD0, 0x00, 0x34], _ => [0xA5, 0x40, 0x1F],
+                    Kind.Text => [0xE7, 0x40, 0x1F, .. Collation], _ => [0xA5, 0x40, 0x1F],
                 });
                 BVarchar(r.Names[i]);
             }
