@@ -43,6 +43,8 @@ namespace Tests
             Open();
             Assert.Contains("id=\"Panel1\"", page);
             Assert.DoesNotContain("id=\"Panel2\"", page);
+            var response = http.GetAsync(ConfigurationManager.AppSettings["SiteUrl"]).Result;
+            Assert.Equal("utf-8", response.Content.Headers.ContentType.CharSet);
         }
 
         [Fact]
