@@ -70,9 +70,13 @@ namespace Tests
             Open();
             LogIn("joiner", "pw2101");
             string value = WebUtility.HtmlDecode(Regex.Match(page, "<option value=\"([^\"]*)\">劍俠客<").Groups[1].Value);
+            string chooser = page;
             Post("DropDownList1", value, "Button2", "參加活動");
             Assert.Equal("參加活動成功！", Message(page));
             Assert.Contains("id=\"Panel1\"", page);
+            page = chooser;
+            Post("DropDownList1", value, "Button2", "參加活動");
+            Assert.Equal("該帳戶已經參加過活動！無法再次參加！", Message(page));
             var row = Db.Query("select PROPID, CHARACTER_IDX, CHARACTER_NAME from ActionTable where PROPID=@p0", 2101).Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { 2101, 21011, "劍俠客" }, row.ItemArray);
 
@@ -109,6 +113,7 @@ namespace Tests
         public void DatabaseErrorIsLoggedAndReported()
         {
             Db.Account(2401, "unlucky", "pw2401");
+            Db.Account(0, "bystander", "pw0");
             Db.Query("alter table TB_CHARACTER rename to TB_CHARACTER_away");
             try
             {
@@ -123,6 +128,7 @@ namespace Tests
             var log = Db.Query("select info, ex from event_info where id_loginid=@p0", "unlucky").Rows.Cast<DataRow>().Single();
             Assert.Equal("未知錯誤", log[0]);
             Assert.Contains("TB_CHARACTER", (string)log[1]);
+            Assert.Equal(1, Db.Query("select propid from chr_log_info where id_loginid=@p0", "bystander").Rows.Count);
         }
     }
 }

@@ -264,6 +264,11 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
     /// </summary>
     private void RollbackWebInfo()
     {
+        // 没有插入过数据 (_propid 未赋值) 时无需删除
+        if (_propid == 0)
+        {
+            return;
+        }
         using (SqlConnection connectionWeb = new SqlConnection(ConfigurationManager.ConnectionStrings["GameTo_MHCMEMBER"].ConnectionString))
         {
             connectionWeb.Open();
@@ -386,6 +391,16 @@ public class _Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSes
             if (str.Length > 0)
             {
                 connLog.Open();
+                SqlCommand check = new SqlCommand(@"select 1 from ActionTable with(nolock) where PROPID=@0", connLog);
+                check.Parameters.AddWithValue("@0", str[0]);
+                if (check.ExecuteScalar() != null)
+                {
+                    Panel1.Visible = true;
+                    Panel2.Visible = false;
+                    sessionMsg = "該帳戶已經參加過活動！無法再次參加！";
+                    ShowMsg(Msg.OtherInfo);
+                    return;
+                }
                 SqlCommand cmd = new SqlCommand(string.Format(@"insert into ActionTable values(@0,@1,@2,getdate())",""), connLog);
                 cmd.CommandType = CommandType.Text;
 
