@@ -108,8 +108,8 @@ namespace BLL
 			object objModel = CacheHelper.Get(CacheKey);
 			if (objModel == null)
 			{
-				// A failure while loading or caching is swallowed; the caller then gets whatever
-				// was loaded, which may be null.
+				// A failure while loading is passed on to the caller; a failure while caching a
+				// loaded model is swallowed and the model is still returned.
 				try
 				{
 					objModel = dal.GetModel(id_idx);
@@ -123,7 +123,7 @@ namespace BLL
 						CacheHelper.Insert(CacheKey, objModel, ModelCache);
 					}
 				}
-				catch{}
+				catch{ if (objModel == null) throw; }
 			}
 			// An id with no record returns null, so callers must check before use.
 			return (Model.chr_log_info)objModel;
