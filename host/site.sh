@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts the site: the SQL Server stand-in (database file $DB, run/game.db when unset),
-# fastcgi-mono-server4 serving 001_part, and nginx on 127.0.0.1:8080. "site.sh stop" stops them.
+# fastcgi-mono-server4 serving Web, and nginx on 127.0.0.1:8080. "site.sh stop" stops them.
 set -e
 cd "$(dirname "$0")/.."
 mkdir -p run
@@ -12,7 +12,7 @@ dotnet build All.slnx -v q -nologo > run/build.log || { cat run/build.log; exit 
 locale -a | grep -qi '^zh_TW.big5$' || localedef -i zh_TW -f BIG5 zh_TW.BIG5
 dotnet stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll 1433 "${DB:-run/game.db}" > run/standin.log 2>&1 &
 echo $! > run/standin.pid
-LANG=zh_TW.BIG5 fastcgi-mono-server4 --applications=/:"$PWD/001_part" --socket=tcp:127.0.0.1:9000 > run/fastcgi.log 2>&1 &
+LANG=zh_TW.BIG5 fastcgi-mono-server4 --applications=/:"$PWD/Web" --socket=tcp:127.0.0.1:9000 > run/fastcgi.log 2>&1 &
 echo $! > run/fastcgi.pid
 nginx -p "$PWD/" -c host/nginx.conf
 for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/Default.aspx && break; sleep 1; done
