@@ -313,7 +313,6 @@ namespace DAL
 			};
 			parameters[0].Value = id_idx;
 
-            Model.chr_log_info model = new Model.chr_log_info();
             DataSet ds = DbHelperSQL.Query(connectionString, strSql.ToString(), parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

@@ -15,7 +15,7 @@ namespace DAL
 
         public string BuyItem(int useridx, int chaidx, int itemid, int isbb, int dur)
         {
-            int state;
+            int rowsAffected;
             SqlParameter[] spars = new SqlParameter[]{				
 					   new SqlParameter("@useridx", SqlDbType.Int,8),
 					   new SqlParameter("@chaidx", SqlDbType.Int,8),
@@ -31,10 +31,10 @@ namespace DAL
              
             // The procedure name includes its database, so it runs there whatever the connection's
             // default catalog is. Its return value picks the message below.
-            int temp = DBUtility.DbHelperSQL.RunProcedure(connectionString, "[MELLETIAMember].[dbo].Web_SendItem", spars, out state);
+            int returnValue = DBUtility.DbHelperSQL.RunProcedure(connectionString, "[MELLETIAMember].[dbo].Web_SendItem", spars, out rowsAffected);
             // 0 means sent, 1 no such character, 2 no such item; any other code gives a generic
             // send failure.
-            switch (temp)
+            switch (returnValue)
             {
                 case 0:
                     return "发送成功！";
